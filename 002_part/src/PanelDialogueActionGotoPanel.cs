@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Jumps to the index stored in panelResponse by chooseButtonAction.
+/// </summary>
+public class PanelDialogueActionGotoPanel : MonoBehaviour
+{
+    private PanelDialogue PanelDialogueScript;
+    private Button m_AddButton;
+    private Renderer m_Renderer;
+
+    public UnityEngine.Events.UnityAction customAction;
+    private float m_MyNumber;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
+
+        customAction += MyFunction;
+    }
+
+    void MyFunction()
+    {
+
+        // This reads the shared panelResponse at click time, so all goto buttons on one panel go
+        // to the same index.
+        PanelDialogueScript.panelCount = PanelDialogueScript.panelResponse;
+        PanelDialogueScript.startOrUpdateDialogue();
+
+
+    }
+
+}
