@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class Mexican_AI : MonoBehaviour
 {
+	public Rigidbody rb;
+	public int life;
+	public int randomNumber;
+	
 	/// <summary>
 	/// Caches the Rigidbody once; a missing Rigidbody leaves rb null.
 	/// </summary>

@@ -4,6 +4,12 @@ using UnityEngine;
 [Serializable]
 public partial class Trump_Control : MonoBehaviour
 {
+	public float speed;
+	public float horiz;
+	public float vert;
+	public bool useTouchpad;
+	public bool touchIsPressed;
+	
 	public virtual void pressDown_Up()
 	{
 		vert = 1;
