@@ -113,12 +113,14 @@ public static class Host
         if (hero != null) Say("Hero: " + hero.transform.position);
         foreach (GameObject go in Engine.Objects.Where(o => !Hidden(o)))
         {
+            // Sprites are listed near the hero, or all where there is none.
+            bool near = hero == null || (go.transform.position - hero.transform.position).magnitude < 12;
             Text text = go.GetComponent<Text>();
             Button button = go.GetComponent<Button>();
             Renderer sprite = go.GetComponent<Renderer>();
             if (text != null && text.text != "") Say("Text " + go.name + ": " + text.text);
             if (button != null) Say("Button " + go.name + (button.interactable ? "" : " (not interactable)"));
-            if (sprite != null && sprite.enabled) Say("Sprite " + go.name + " at " + go.transform.position);
+            if (sprite != null && sprite.enabled && near && go != hero) Say("Sprite " + go.name + " at " + go.transform.position);
         }
     }
 }

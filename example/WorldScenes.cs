@@ -221,6 +221,13 @@ static class WorldScenes
         Npc("WhiteGirl", 36, 4, "talkQuest", n => { n.nameJson = "WhiteGirlTalk"; n.questName = "savedWhiteGirl"; });
         Npc("SickMan", 40, 4, "talkAndCare", n => { n.nameJson = "SickManTalk"; n.furtherDetail = "Prologue01Care"; });
         Npc("BrownGirl", 44, 4, "talkAndCareQuest", n => { n.nameJson = "BrownGirlTalk"; n.questName = "savedBrownGirl"; n.furtherDetail = "BrownGirlCare"; n.fightEnemyConfig = Enemies(0); });
+        // One fighter of each kind in the map's battle data, east of the others.
+        string[] fighters = { "Reporter", "Drone", "Bull", "SpinDoctor", "Executioner" };
+        for (int i = 0; i < fighters.Length; i++)
+        {
+            int id = i + 1;
+            Npc("Arena" + fighters[i], 48 + 4 * i, 4, "fight", n => n.fightEnemyConfig = Enemies(id));
+        }
         Npc("King", -4, 4, "talk", n => n.nameJson = "KingTalk");
         Npc("FairyQueen", -8, 4, "talk", n => n.nameJson = "FairyQueenTalk");
         Npc("Blacksmith", -12, 4, "talk", n => n.nameJson = "BlacksmithTalk");

@@ -32,6 +32,27 @@ static class Play
 
     public static List<string> Show() { return Run("show"); }
 
+    /// <summary>Holds the keys for the time the walk takes at the hero's speed, one axis after the other.</summary>
+    public static string Walk(float dx, float dy, float speed = 4.5f)
+    {
+        string script = "";
+        if (dx != 0) script += "axis Horizontal " + Math.Sign(dx) + "\nwait " + (Math.Abs(dx) / speed).ToString(System.Globalization.CultureInfo.InvariantCulture) + "\naxis Horizontal 0\n";
+        if (dy != 0) script += "axis Vertical " + Math.Sign(dy) + "\nwait " + (Math.Abs(dy) / speed).ToString(System.Globalization.CultureInfo.InvariantCulture) + "\naxis Vertical 0\n";
+        return script;
+    }
+
+    /// <summary>A new game and a walk from the start to stand below the NPC at (x, 4).</summary>
+    public static void NewGameTo(float x)
+    {
+        Run("click NewGame");
+        GameObject.Find("WorldGameloop").GetComponent<RandomEncounter>().encounterChance = 0;
+        Run(Walk(x, 0) + Walk(0, 2.7f));
+    }
+
+    public const string Interact = "wait 0.4\npress ButtonInteract\nrelease ButtonInteract";
+
+    public static bool Shows(string text) { return Show().Any(line => line.Contains(text)); }
+
     public static Vector3 Hero() { return GameObject.FindGameObjectWithTag("Player").transform.position; }
 
     public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }

@@ -37,8 +37,8 @@ public class EnemyAI : MonoBehaviour
 
     int[] returnActionTarget = new int[2];
 
-    // Start is called before the first frame update
-    void Start()
+    // Awake runs at Instantiate, so a monster that acts in the battle's first turn has its references
+    void Awake()
     {
         accessBattleloop = GameObject.Find("BattleLogic").GetComponent<BattlesceneGameLoop>();
         animation = this.GetComponent<AnimationControl>();

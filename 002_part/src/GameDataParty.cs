@@ -108,6 +108,7 @@ public static class GameDataParty{
 	//Merkel is no Party Member
 	public static void initTutorial(){
 		numberOfActivePartyMembers = 1;
+		activeWorldmap = "";
 		partyIDBattle[0] = 0;
 		// Slot 10 fills each empty battle place, so its data below must also be set.
 		partyIDBattle[1] = 10;

@@ -91,6 +91,7 @@ public class PanelCare : MonoBehaviour
     // Fill panel
     public void startCareGame(string jsonName)
     {
+        careButton.onClick.RemoveAllListeners();
         GameLoop.disableMainGui();
         LoadCareJson( jsonName);
         InitPanel();

@@ -139,7 +139,7 @@ public class PanelItems : MonoBehaviour
     public void chooseTarget()
     {
         SwitchPanelOff();
-        gameloop.enableTargetGUI();
+        gameloop.toggleDisabledTargetGUI();
     }
 
     //visuals of this panel

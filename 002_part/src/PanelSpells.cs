@@ -196,7 +196,7 @@ public class PanelSpells : MonoBehaviour
     public void chooseTarget()
     {
         SwitchPanelOff();
-        gameloop.enableTargetGUI();
+        gameloop.toggleDisabledTargetGUI();
     }
 
     public void SwitchPanelOn()
