@@ -56,4 +56,19 @@ static class Play
     public static Vector3 Hero() { return GameObject.FindGameObjectWithTag("Player").transform.position; }
 
     public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
+
+    /// <summary>Attacks the first living monster each party turn until the victory panel shows.</summary>
+    public static void Win()
+    {
+        for (int turn = 0; turn < 30 && !Shows("CoinsEarned"); turn++)
+        {
+            BattlesceneGameLoop loop = Find<BattlesceneGameLoop>("BattleLogic");
+            if (Find<UnityEngine.UI.Button>("Button_Attack").interactable)
+            {
+                int target = Enumerable.Range(4, 6).First(slot => loop.combatantNotDeadYet[slot]);
+                Run("click Button_Attack\nclick ButtonSlotID[" + target + "]");
+            }
+            Run("wait 1");
+        }
+    }
 }
