@@ -57,17 +57,17 @@ static class Play
 
     public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 
-    /// <summary>Attacks the first living monster each party turn until the victory panel shows.</summary>
+    /// <summary>Attacks the first living monster each party turn until the victory panel shows, no
+    /// monster is left or the next wave's scene is loaded.</summary>
     public static void Win()
     {
-        for (int turn = 0; turn < 30 && !Shows("CoinsEarned"); turn++)
+        int loads = Engine.SceneLoads;
+        for (int turn = 0; turn < 40 && !Shows("CoinsEarned") && Engine.SceneLoads == loads; turn++)
         {
             BattlesceneGameLoop loop = Find<BattlesceneGameLoop>("BattleLogic");
-            if (Find<UnityEngine.UI.Button>("Button_Attack").interactable)
-            {
-                int target = Enumerable.Range(4, 6).First(slot => loop.combatantNotDeadYet[slot]);
-                Run("click Button_Attack\nclick ButtonSlotID[" + target + "]");
-            }
+            int target = Enumerable.Range(4, 6).FirstOrDefault(slot => loop.combatantNotDeadYet[slot]);
+            if (target == 0) return;
+            if (Find<UnityEngine.UI.Button>("Button_Attack").interactable) Run("click Button_Attack\nclick ButtonSlotID[" + target + "]");
             Run("wait 1");
         }
     }
