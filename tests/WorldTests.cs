@@ -191,7 +191,11 @@ public class WorldTests
         Run(Walk(0, -11.3f) + "wait 2");
         Assert.True(Shows("Over here!"));
         Run("click AcceptButton\nclick AcceptButton\nwait 0.1");
-        Assert.NotNull(GameObject.Find("Mexican(Clone)"));
+        PrefabSpawner spawner = Find<PrefabSpawner>("WorldGameloop");
+        Assert.Equal(3, spawner.spawnCounter);
+        Assert.Equal("PenceNormal(Clone)", spawner.actor[0].name);
+        Assert.Equal("Mexican(Clone)", spawner.actor[2].name);
+        Assert.Same(spawner.actor[2].GetComponent<WalkerWaypoint>(), spawner.walkerWaypoint[2]);
         Run("wait 3");
         Assert.Null(GameObject.Find("Mexican(Clone)"));
         Assert.Equal(1f, Find<Game>("WorldGameloop").PanelGuiRect.localScale.x);
@@ -371,6 +375,8 @@ public class WorldTests
         Run(Interact + "\nclick AcceptButton");
         Assert.Equal("Battlescene", Engine.ActiveScene);
         Assert.Equal("killedFeardemon", GameDataMonsters.questName);
+        Assert.Equal("SicklyShadow", GameDataMonsters.monsterAnimation[0]);
+        Assert.Equal("Average Mexican", GameDataMonsters.monsterName[1]);
         Win();
         Run("click ButtonContinue");
         Assert.True(GameDataCampaign.questIsDone[4]);
@@ -388,15 +394,28 @@ public class WorldTests
     }
 
     [Fact]
-    public void TheDebugNpcsDoTheirTests()
+    public void TheDebugNpcsTalk()
     {
         NewGameTo(-24);
         Run(Interact);
         Assert.True(Shows("No me gusta"));
         Run("click OkayButton" + "\n" + Walk(-12, 0) + Interact);
         Assert.True(Shows("Welcome to the capital"));
-        Run("click OkayButton" + "\n" + Walk(8, 0) + Interact);
+        Run("click OkayButton" + "\n" + Walk(4, 0) + Interact);
+        Assert.Equal(4, Find<PanelDialogue>("PanelDialogue").dialogueFromJson.Length);
+        Assert.False(Shows("Welcome to the capital"));
+    }
+
+    [Fact]
+    public void TheDebugNpcsStartTheTutorialAndTheFightAgainstSix()
+    {
+        NewGameTo(-28);
+        Run(Interact);
         Assert.Equal("Battlescene", Engine.ActiveScene);
         Assert.Equal("El Kartoffel", GameDataMonsters.monsterName[5]);
+        Start();
+        NewGameTo(-20);
+        Run(Interact);
+        Assert.Equal("Tutorial01", Engine.ActiveScene);
     }
 }
