@@ -16,7 +16,6 @@ namespace UnityEngine.Events
         public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
 
         public void AddListener(UnityAction call) { runtime.Add(call); }
-        public void RemoveListener(UnityAction call) { runtime.Remove(call); }
         public void RemoveAllListeners() { runtime.Clear(); }
 
         public void Invoke()

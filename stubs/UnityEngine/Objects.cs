@@ -125,7 +125,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
     }
 
@@ -146,8 +145,6 @@ namespace UnityEngine
             if (!co.done) Engine.coroutines.Add(co);
             return co;
         }
-
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(co => co.owner == this); }
     }
 
     public class Transform : Component
@@ -169,9 +166,6 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) { position = position + translation; }
-
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
     }
 
     public class RectTransform : Transform

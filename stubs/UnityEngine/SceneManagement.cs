@@ -9,6 +9,5 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static Scene GetActiveScene() { return new Scene { name = Engine.activeScene }; }
-        public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
     }
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Engine.FrameStep; } }
-        public static float time { get { return Engine.time; } }
     }
 
     public static class Input
@@ -64,7 +63,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Output(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Engine.Output("Warning: " + message); }
         public static void LogError(object message) { Engine.Output("Error: " + message); }
         public static void LogException(Exception e) { Engine.Output("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()); }
     }
@@ -119,8 +117,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
+        public void Play() { }
     }
 
     public class Collider : Component { }
@@ -169,6 +166,5 @@ namespace UnityEngine
 
         public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
     }
 }
