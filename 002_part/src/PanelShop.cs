@@ -52,10 +52,6 @@ public class PanelShop : MonoBehaviour
 
     public void BuyItem(int offer)
     {
-        if (GameDataBackpack.partyCoins < shopFromJson[offer].price)
-        {
-            return;
-        }
         GameDataBackpack.partyCoins -= shopFromJson[offer].price;
         GameDataBackpack.addItem(shopFromJson[offer].itemName, 1);
         Debug.Log("Shop: Bought " + shopFromJson[offer].itemName + " for " + shopFromJson[offer].price + " Coins");

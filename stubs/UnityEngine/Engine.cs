@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, not Unity itself: the loop that Unity runs around the scripts.
 // The host program registers scenes and prefabs, loads a scene, holds input and runs frames.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -57,7 +56,7 @@ namespace UnityEngine
             objects.Clear(); components.Clear(); coroutines.Clear(); animationEvents.Clear(); touching.Clear(); toDestroy.Clear();
             activeScene = name;
             SceneLoads++;
-            Build(scenes[name], null);
+            Build(scenes[name]);
         }
 
         internal static void RequestScene(string name)
@@ -67,11 +66,11 @@ namespace UnityEngine
         }
 
         // The whole scene or prefab is built first, then Awake runs on each of its components.
-        internal static void Build(Action build, Action<GameObject> prefabBuild, GameObject root = null)
+        internal static void Build(Action build)
         {
             List<Component> outer = building;
             List<Component> made = building = new List<Component>();
-            try { if (build != null) build(); else prefabBuild(root); }
+            try { build(); }
             finally { building = outer; }
             foreach (Component c in made) Call(c, "Awake");
         }
@@ -152,8 +151,7 @@ namespace UnityEngine
             try
             {
                 int n = m.GetParameters().Length;
-                object result = m.Invoke(c, n == 0 ? null : args.Take(n).ToArray());
-                if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
+                m.Invoke(c, n == 0 ? null : args.Take(n).ToArray());
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             catch (Exception e) { Debug.LogException(e); }

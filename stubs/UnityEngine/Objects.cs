@@ -30,8 +30,8 @@ namespace UnityEngine
         {
             GameObject prefab = original as GameObject;
             if (ReferenceEquals(prefab, null) || prefab.builder == null) throw new ArgumentException("The Object you want to instantiate is null or no prefab.");
-            GameObject clone = null;
-            Engine.Build(null, root => { clone = root; prefab.builder(root); }, new GameObject(prefab.name + "(Clone)"));
+            GameObject clone = new GameObject(prefab.name + "(Clone)");
+            Engine.Build(() => prefab.builder(clone));
             return clone;
         }
 
