@@ -383,6 +383,17 @@ public class WorldTests
     }
 
     [Fact]
+    public void AFightWithoutAQuestMarksNoQuest()
+    {
+        NewGameTo(32);
+        Run(Interact + "\nclick OkayButton\n" + Walk(-4, 0) + Interact + "\nclick AcceptButton");
+        Assert.Equal("Battlescene", Engine.ActiveScene);
+        Win();
+        Run("click ButtonContinue");
+        Assert.False(GameDataCampaign.questIsDone[4]);
+    }
+
+    [Fact]
     public void ACareQuestWonLeadsToItsQuestFight()
     {
         NewGameTo(44);

@@ -133,6 +133,7 @@ public class InteractWithPlayer : MonoBehaviour
             GameLoop.PanelShopScript.LoadShop(nameJson);
         }else if(generalInteractionType=="talkAndFight"){
             Debug.Log("InteractWithPlayer: Talk and Fight using JSON: "+nameJson);
+            GameLoop.PanelDialogueScript.setQuestRelated(questName);
             GameLoop.PanelDialogueScript.setBattleConfig(fightEnemyConfig);
             GameLoop.PanelDialogueScript.LoadDialogueJson(nameJson);
             GameLoop.PanelDialogueScript.startOrUpdateDialogue();
@@ -149,6 +150,7 @@ public class InteractWithPlayer : MonoBehaviour
             GameLoop.PanelDialogueScript.startOrUpdateDialogue();
         }else if(generalInteractionType=="talkAndCare"){
             Debug.Log("InteractWithPlayer: Talk and Care using JSON: "+nameJson);
+            GameLoop.PanelDialogueScript.setQuestRelated(questName);
             GameLoop.PanelDialogueScript.setCareJson(furtherDetail);
             GameLoop.PanelDialogueScript.setBattleConfig(fightEnemyConfig);
             GameLoop.PanelDialogueScript.LoadDialogueJson(nameJson);
