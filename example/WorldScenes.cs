@@ -270,7 +270,8 @@ static class WorldScenes
 
         // Spawn points of the cutscene actors keep their own save ids (30 and up).
         Waypoints((1, -3, -14, 31), (2, -1, -11.5f, 0), (3, 3, -14, 33), (4, 6, -14, 0), (5, 5, -16, 35), (6, 5, -20, 0),
-                  (10, 8, -16, 40), (11, 8, -11.5f, 0), (12, 36, 0, 42), (13, 36, -3, 0), (20, -20, -20, 0), (21, -10, -20, 0));
+                  (10, 8, -16, 40), (11, 8, -11.5f, 0), (12, 36, 0, 42), (13, 36, -3, 0), (20, -20, -20, 0), (21, -10, -20, 0),
+                  (22, -30, -24, 0), (23, -29, -24, 0), (24, -28, -24, 0), (25, -27, -24, 0), (26, -26, -24, 0), (27, -25, -24, 0));
 
         GameObject wanderer = Obj("Wanderer", -20, 20);
         wanderer.AddComponent<Renderer>();
@@ -280,8 +281,12 @@ static class WorldScenes
         GameObject guard = Obj("Guard", -20, -20);
         guard.AddComponent<Renderer>();
         guard.AddComponent<Animator>();
-        guard.AddComponent<CutsceneActorControl>();
         With<WalkerWaypoint>(guard, walker => { walker.usedWaypoints = new[] { 20, 21 }; walker.loopMarch = true; });
+        GameObject patrol = Obj("Patrol", -30, -24);
+        patrol.AddComponent<Renderer>();
+        patrol.AddComponent<Animator>();
+        patrol.AddComponent<CutsceneActorControl>();
+        With<WalkerWaypoint>(patrol, walker => walker.usedWaypoints = new[] { 22, 23, 24, 25, 26, 27 });
     }
 
     static void SmallMap(bool oldMovementScript)

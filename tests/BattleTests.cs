@@ -185,6 +185,12 @@ public class BattleTests
         // willpower 6 twice, less Trump's defence 4
         Assert.Equal(82, GameDataParty.playerCurrentHP[0]);
         Assert.Equal(2, GameDataMonsters.monsterCurrentMP[0]);
+        // Trump's own defence buff, here stronger than the spell, leaves him unhurt.
+        Loop.buffDefense[0] = 20;
+        Loop.timerBuffDefense[0] = 9;
+        MonsterPlays(5);
+        Run("wait 1.1");
+        Assert.Equal(82, GameDataParty.playerCurrentHP[0]);
     }
 
     [Fact]

@@ -94,6 +94,9 @@ public class WorldTests
         Run("click OkayButton");
         Assert.False(Shows("good luck"));
         Assert.True(Find<Game>("WorldGameloop").PanelGuiRect.localScale.x == 1);
+        // each numbered button keeps its own page
+        Run(Interact + "\nclick AcceptButton\nclick DeclineButton");
+        Assert.True(Shows("Alligators live in it"));
     }
 
     [Fact]
@@ -316,11 +319,15 @@ public class WorldTests
         Run("click NewGame");
         Vector3 wanderer = GameObject.Find("Wanderer").transform.position;
         Run("wait 1.5");
-        Assert.InRange((GameObject.Find("Wanderer").transform.position - wanderer).magnitude, 1.3f, 1.7f);
+        // at its speed of 3
+        Assert.InRange((GameObject.Find("Wanderer").transform.position - wanderer).magnitude, 4.3f, 4.7f);
         Assert.InRange(GameObject.Find("Guard").transform.position.x, -16f, -15f);
         Run("wait 3");
         // back from waypoint 21 (x -10) towards waypoint 20 (x -20)
         Assert.InRange(GameObject.Find("Guard").transform.position.x, -15.5f, -13.5f);
+        // the patrol's six waypoints outnumber its five animations
+        Assert.True(Find<WalkerWaypoint>("Patrol").hasReachedLastWaypoint);
+        Assert.Equal(-25f, GameObject.Find("Patrol").transform.position.x, 0);
     }
 
     [Fact]
@@ -341,13 +348,16 @@ public class WorldTests
     public void StoryTalksSetTheirFlags()
     {
         NewGameTo(-4);
-        Run(Interact);
+        // Bye leaves the offer untaken.
+        Run(Interact + "\nclick OkayButton");
+        Assert.False(GameDataCampaign.questIsDone[3]);
+        Run(Interact + "\nclick AcceptButton");
         Assert.True(GameDataCampaign.questIsDone[3]);
-        Run("click AcceptButton" + "\n" + Walk(-4, 0) + Interact);
+        Run(Walk(-4, 0) + Interact + "\nclick AcceptButton");
         Assert.True(GameDataCampaign.questIsDone[7]);
-        Run("click AcceptButton" + "\n" + Walk(-4, 0) + Interact);
+        Run(Walk(-4, 0) + Interact + "\nclick AcceptButton");
         Assert.True(GameDataParty.playerCastMagic_0[0]);
-        Run("click AcceptButton" + "\n" + Walk(-4, 0) + Interact);
+        Run(Walk(-4, 0) + Interact);
         Assert.False(GameDataCampaign.questIsDone[9]);
         Run("click AcceptButton");
         Assert.True(GameDataCampaign.questIsDone[9]);

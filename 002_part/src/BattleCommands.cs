@@ -510,14 +510,16 @@ public class BattleCommands : MonoBehaviour {
 		getActionFromGameloop();
 		
 		int monsterArrayNumber = actorSlot - 4;
-		// Damage is twice willpower plus buff, minus target defense. It is not floored at zero
-		// here and is handed to the spell effect to apply.
+		// Damage is twice willpower plus buff, minus target defense and its buff, never below
+		// zero, and is handed to the spell effect to apply.
 		int attackPower = (GameDataMonsters.monsterWillpower[monsterArrayNumber] + gameLoop.buffWillpower[actorSlot]) * 2;
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [actorSlot];
+		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
 		int damage = attackPower - targetholz;
+		if (damage < 0)
+			damage = 0;
 
 		// The spell effect shown on the target slot receives the damage and applies it; the number
 		// passed to StartEffect picks the effect.
@@ -536,8 +538,10 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 		
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [actorSlot];
+		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
 		int damage = attackPower - targetholz;
+		if (damage < 0)
+			damage = 0;
 		
 		prefabManager.spellEffectControlScript[targetSlot].SetData(targetSlot, damage);
 		prefabManager.spellEffectControlScript[targetSlot].StartEffect(2);
@@ -555,8 +559,10 @@ public class BattleCommands : MonoBehaviour {
 
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [actorSlot];
+		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
 		int damage = attackPower - targetholz;
+		if (damage < 0)
+			damage = 0;
 
 		prefabManager.spellEffectControlScript[targetSlot].SetData(targetSlot, damage);
 
@@ -575,8 +581,10 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [actorSlot];
+		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
 		int damage = attackPower - targetholz;
+		if (damage < 0)
+			damage = 0;
 		
 		prefabManager.spellEffectControlScript[targetSlot].SetData(targetSlot, damage);
 		
@@ -594,8 +602,10 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [actorSlot];
+		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
 		int damage = attackPower - targetholz;
+		if (damage < 0)
+			damage = 0;
 		
 		// The effect is started on the caster's slot and told the target slot, unlike the
 		// single-target spells.

@@ -297,9 +297,10 @@ public class BattlesceneGameLoop : MonoBehaviour
 	void calculateInitiative ()
 	{   //reroll initiative
 
+		// One generator for all rolls: generators created in quick succession share a seed.
+		System.Random randomizer = new System.Random ();
 		for (int i = 0; i < 4; i++) {
 			if (combatantNotDeadYet [i] == true) {
-				System.Random randomizer = new System.Random ();
 				// Next has an exclusive upper bound, so the roll is 1 to 20. Example: speed 7
 				// gives initiative 8 to 27.
 				int randomSpeed = randomizer.Next (1, 20 + 1);
@@ -311,7 +312,6 @@ public class BattlesceneGameLoop : MonoBehaviour
 			// Dead combatants are not rerolled and keep -10, so they never reach the positive
 			// range that grants a turn.
 			if (combatantNotDeadYet [(i + 4)] == true) {
-				System.Random randomizer = new System.Random ();
 				int randomSpeed = randomizer.Next (1, 20 + 1);
 				monsterIni [i] = GameDataMonsters.monsterSpeed [i] + randomSpeed;
 			}
@@ -1008,8 +1008,11 @@ public class BattlesceneGameLoop : MonoBehaviour
 				// The upper bound is exclusive. Example: level 2 gives 6, so the bonus is 1 to 5.
 				int randomAttack = randomizer.Next (1, levelModifier);
 				int totalAttack = GameDataParty.playerAttack [actorHighestIni] + randomAttack;
-				// The target's defense is subtracted from the total attack to get the damage.
+				// The target's defense is subtracted from the total attack to get the damage, never
+				// below zero.
 				int totalDamage = totalAttack - GameDataMonsters.monsterDefense [monstertarget];
+				if (totalDamage < 0)
+					totalDamage = 0;
 				GameDataMonsters.monsterCurrentHP [monstertarget] = GameDataMonsters.monsterCurrentHP [monstertarget] - totalDamage;
 				Debug.Log (GameDataMonsters.monsterName [monstertarget] + " took " + totalDamage + " damage after attack with strength " + totalAttack);
 
@@ -1042,6 +1045,8 @@ public class BattlesceneGameLoop : MonoBehaviour
 				int randomAttack = randomizer.Next (1, 20);
 				int totalAttack = GameDataMonsters.monsterAttack [(actorHighestIni - 20)] + randomAttack;
 				int totalDamage = totalAttack - GameDataParty.playerDefense [playerTarget];
+				if (totalDamage < 0)
+					totalDamage = 0;
 				GameDataParty.playerCurrentHP [playerTarget] = GameDataParty.playerCurrentHP [playerTarget] - totalDamage;
 				Debug.Log (GameDataParty.playerName [playerTarget] + " took " + totalDamage + " damage after attack with strength " + totalAttack);
 				endMove ();

@@ -344,15 +344,18 @@ public class CutsceneAnimator : MonoBehaviour {
 	}//func
 
 	public GameObject FindSpawnpoint (int mySpawnpointId){
-		// Creates a new empty scene object on every call, including when a match is found; with
-		// duplicate ids the last match wins.
-		GameObject spawnWithId = new GameObject();
+		// Creates a new empty scene object only when no waypoint has the id; with duplicate ids
+		// the last match wins.
+		GameObject spawnWithId = null;
 		GameObject[] spawnpoints = GameObject.FindGameObjectsWithTag ("waypoint");
 		foreach (GameObject obj in spawnpoints){
 			if (obj.GetComponent<Waypoint>().waypointId == mySpawnpointId){
 				spawnWithId = obj;
 			}//if
 		}//forech
+		if (spawnWithId == null) {
+			spawnWithId = new GameObject();
+		}
 		return spawnWithId;
 	}//func
 

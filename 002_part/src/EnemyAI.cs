@@ -37,6 +37,9 @@ public class EnemyAI : MonoBehaviour
 
     int[] returnActionTarget = new int[2];
 
+    // One generator for all monsters: generators created in the same instant share a seed.
+    static System.Random rnd = new System.Random();
+
     // Awake runs at Instantiate, so a monster that acts in the battle's first turn has its references
     void Awake()
     {
@@ -60,9 +63,6 @@ public class EnemyAI : MonoBehaviour
     {
         bool breakingCondition = false;
 
-        // A new Random per call is seeded from the clock, so calls in quick succession can repeat
-        // the same number.
-        System.Random rnd = new System.Random();
         while (breakingCondition == false)
         {
             // Upper bound is exclusive, so only slots 0 to 3 are tried.
@@ -109,7 +109,6 @@ public class EnemyAI : MonoBehaviour
             numberOfActions++;
         }
 
-        System.Random rnd = new System.Random();
         // Returns 0..numberOfActions-1, e.g. two costed spells give 0, 1 or 2.
         int number = rnd.Next(0, numberOfActions);
         previousAction = number;

@@ -218,7 +218,7 @@ public class Game : MonoBehaviour
 			// The binder limits which types the file may create, so a changed or foreign file
 			// fails with a SerializationException instead of building other objects.
 			bf.Binder = new SavegameBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", FileMode.Open);
 			SavegameParty data = (SavegameParty)bf.Deserialize(file);
 			file.Close();			
 
@@ -304,7 +304,7 @@ public class Game : MonoBehaviour
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SavegameBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/SavegameBackpack.covfefe", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/SavegameBackpack.covfefe", FileMode.Open);
 			SavegameBackpack data = (SavegameBackpack)bf.Deserialize(file);
 			file.Close();
 
@@ -362,7 +362,7 @@ public class Game : MonoBehaviour
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SavegameBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/SavegameCampaign.covfefe", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/SavegameCampaign.covfefe", FileMode.Open);
 			SavegameCampaign data = (SavegameCampaign)bf.Deserialize(file);
 			file.Close();
 
@@ -392,7 +392,7 @@ public class Game : MonoBehaviour
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SavegameBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/SavegameTriggerChests.covfefe", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/SavegameTriggerChests.covfefe", FileMode.Open);
 			SavegameTriggerChests data = (SavegameTriggerChests)bf.Deserialize(file);
 			file.Close();
 
@@ -429,7 +429,7 @@ public class Game : MonoBehaviour
 		SavegameParty data = CreateSaveParty();
 		
 		BinaryFormatter bf = new BinaryFormatter();
-		FileStream file = File.Create(Application.persistentDataPath + "/SavegameParty.covfefe");
+		using FileStream file = File.Create(Application.persistentDataPath + "/SavegameParty.covfefe");
 		bf.Serialize(file, data);
 		file.Close();
 		
@@ -439,7 +439,7 @@ public class Game : MonoBehaviour
 		SavegameBackpack dataInventory = CreateSaveBackpack();
 		
 		BinaryFormatter bf2 = new BinaryFormatter();
-		FileStream file2 = File.Create(Application.persistentDataPath + "/SavegameBackpack.covfefe");
+		using FileStream file2 = File.Create(Application.persistentDataPath + "/SavegameBackpack.covfefe");
 		bf2.Serialize(file2, dataInventory);
 		file2.Close();
 		
@@ -450,7 +450,7 @@ public class Game : MonoBehaviour
 		SavegameCampaign dataCampaign = CreateSaveCampaign();
 
 		BinaryFormatter bf3 = new BinaryFormatter();
-		FileStream file3 = File.Create(Application.persistentDataPath + "/SavegameCampaign.covfefe");
+		using FileStream file3 = File.Create(Application.persistentDataPath + "/SavegameCampaign.covfefe");
 		bf3.Serialize(file3, dataCampaign);
 		file3.Close();
 
@@ -461,7 +461,7 @@ public class Game : MonoBehaviour
 		SavegameTriggerChests dataTriggerChests = CreateSaveTriggerChests();
 
 		BinaryFormatter bf4 = new BinaryFormatter();
-		FileStream file4 = File.Create(Application.persistentDataPath + "/SavegameTriggerChests.covfefe");
+		using FileStream file4 = File.Create(Application.persistentDataPath + "/SavegameTriggerChests.covfefe");
 		bf4.Serialize(file4, dataTriggerChests);
 		file4.Close();
 
@@ -695,7 +695,7 @@ public class Game : MonoBehaviour
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SavegameBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", FileMode.Open);
 			SavegameParty data = (SavegameParty)bf.Deserialize(file);
 			file.Close();
 

@@ -32,13 +32,13 @@ public class InteractWithNpc : MonoBehaviour
 	{
 	}
 
-	public void OnCollisionEnter (Collider other)
+	public void OnCollisionEnter (Collision other)
 	{
 		string daswarderSpieler = other.transform.name;
 
 		// The match uses the touching object's name against reactsToNpcType, so renaming that
 		// object in the scene stops the reaction.
-		if (other.GetComponent<Collider> ().name == reactsToNpcType) 
+		if (other.collider.name == reactsToNpcType) 
 		{
 			interactWithWhatever (triggeredAction);
 		}

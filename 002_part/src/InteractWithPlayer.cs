@@ -189,6 +189,7 @@ public class InteractWithPlayer : MonoBehaviour
     public void KillThisObjectIfSet()
     {
         if( destroyIfHasActivated && GameDataTriggerChests.wasAlreadyActivated[saveDataId] ){
+            Destroy(DealVision);
             Destroy(this.gameObject);
         }
     }

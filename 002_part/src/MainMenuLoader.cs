@@ -53,7 +53,7 @@ public class MainMenuLoader : MonoBehaviour
         //Load Party
         if( System.IO.File.Exists(Application.persistentDataPath + "/SavegameParty.covfefe") ) {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", System.IO.FileMode.Open);
+            using System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameParty.covfefe", System.IO.FileMode.Open);
             SavegameParty savegameParty = (SavegameParty)binaryFormatter.Deserialize(file);
             file.Close();
 
@@ -116,7 +116,7 @@ public class MainMenuLoader : MonoBehaviour
         //Load Backpack
         if( System.IO.File.Exists(Application.persistentDataPath + "/SavegameBackpack.covfefe") ) {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameBackpack.covfefe", System.IO.FileMode.Open);
+            using System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameBackpack.covfefe", System.IO.FileMode.Open);
             SavegameBackpack savegameBackpack = (SavegameBackpack)binaryFormatter.Deserialize(file);
             file.Close();
 
@@ -165,7 +165,7 @@ public class MainMenuLoader : MonoBehaviour
         //Load Campaign
         if( System.IO.File.Exists(Application.persistentDataPath + "/SavegameCampaign.covfefe") ) {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameCampaign.covfefe", System.IO.FileMode.Open);
+            using System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameCampaign.covfefe", System.IO.FileMode.Open);
             SavegameCampaign savegameCampaign = (SavegameCampaign)binaryFormatter.Deserialize(file);
             file.Close();
 
@@ -184,7 +184,7 @@ public class MainMenuLoader : MonoBehaviour
         //Load triggersChests
         if( System.IO.File.Exists(Application.persistentDataPath + "/SavegameTriggerChests.covfefe") ) {
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameTriggerChests.covfefe", System.IO.FileMode.Open);
+            using System.IO.FileStream file = System.IO.File.Open(Application.persistentDataPath + "/SavegameTriggerChests.covfefe", System.IO.FileMode.Open);
             SavegameTriggerChests savegameTriggerChests= (SavegameTriggerChests)binaryFormatter.Deserialize(file);
             file.Close();
 

@@ -9,8 +9,8 @@ public class PanelDialogue : MonoBehaviour {
     // Getting the script to handle gui dialogueboxes with button press responses
     public int panelCount;
     /// <summary>
-    /// Target entry index for numeric button functions. It is shared by all three buttons, so the
-    /// last numeric function parsed for a panel wins for every goto button on it.
+    /// Target entry index for numeric button functions. Each goto button sets it to its own target
+    /// when clicked.
     /// </summary>
     public int panelResponse;
     private PanelDialogueActionClose PanelDialogueActionCloseScript;
@@ -169,8 +169,8 @@ public class PanelDialogue : MonoBehaviour {
 
         dialogueText.text = dialogueFromJson[panelCount].textSpeaker;
 
-        // The three chooseButtonAction calls run in button order, and each numeric one overwrites
-        // panelResponse.
+        // The three chooseButtonAction calls run in button order; each numeric one keeps its own
+        // target.
         OnAccept(dialogueFromJson[panelCount].textButtonOne, chooseButtonAction(dialogueFromJson[panelCount].functionButtonOne));
         OnDecline(dialogueFromJson[panelCount].textButtonTwo, chooseButtonAction(dialogueFromJson[panelCount].functionButtonTwo));
         OnOkay(dialogueFromJson[panelCount].textButtonThree, chooseButtonAction(dialogueFromJson[panelCount].functionButtonThree));
@@ -244,7 +244,7 @@ public class PanelDialogue : MonoBehaviour {
             // when the goto action runs.
             panelResponse = int.Parse(buttonAction);
             Debug.Log("Answer will send dialogue to panel: " + panelResponse);
-            return PanelDialogueActionGotoPanelScript.customAction;
+            return () => { panelResponse = result; PanelDialogueActionGotoPanelScript.customAction(); };
         }
 
         switch (buttonAction) {
@@ -267,24 +267,19 @@ public class PanelDialogue : MonoBehaviour {
             case "joinPartyPence":
                 return PanelDialogueActionJoinPenceScript.customAction;
             case "joinPartyMerkel":
-                // These quest and party flags are set while the panel is being built, not when the
-                // button is clicked, so just showing a panel that offers the option marks it.
-                GameDataCampaign.questIsDone[10] = true;
-                return PanelDialogueActionJoinMerkelScript.customAction;
+                // These quest and party flags are set when the button is clicked, so only the
+                // option the player picks marks them.
+                return () => { GameDataCampaign.questIsDone[10] = true; PanelDialogueActionJoinMerkelScript.customAction(); };
             case "fightMerkel":
                 return panelDialogueActionFightMerkelScript.customAction;
             case "fightObama":
-                GameDataCampaign.questIsDone[8] = true;
-                return panelDialogueActionFightObamaScript.customAction;
+                return () => { GameDataCampaign.questIsDone[8] = true; panelDialogueActionFightObamaScript.customAction(); };
             case "finishTalkRoyals":
-                GameDataCampaign.questIsDone[3] = true;
-                return PanelDialogueActionCloseScript.customAction;
+                return () => { GameDataCampaign.questIsDone[3] = true; PanelDialogueActionCloseScript.customAction(); };
             case "joinFairyQueen":
-                GameDataCampaign.questIsDone[7] = true;
-                return PanelDialogueActionCloseScript.customAction;
+                return () => { GameDataCampaign.questIsDone[7] = true; PanelDialogueActionCloseScript.customAction(); };
             case "trumpGetBlade":
-                GameDataParty.playerCastMagic_0[0] = true;
-                return PanelDialogueActionCloseScript.customAction;
+                return () => { GameDataParty.playerCastMagic_0[0] = true; PanelDialogueActionCloseScript.customAction(); };
             case "endingOne":
 
                 return panelDialogueActionEndingScript.customAction;

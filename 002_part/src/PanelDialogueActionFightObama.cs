@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Only loads the battle. The dialogue panel is left as is, and quest flag 8 was already set in
-/// chooseButtonAction.
+/// Only loads the battle. The dialogue panel is left as is, and quest flag 8 is set by the
+/// button's action from chooseButtonAction, just before this.
 /// </summary>
 public class PanelDialogueActionFightObama : MonoBehaviour
 {

@@ -24,8 +24,8 @@ public class PanelDialogueActionGotoPanel : MonoBehaviour
     void MyFunction()
     {
 
-        // This reads the shared panelResponse at click time, so all goto buttons on one panel go
-        // to the same index.
+        // This reads panelResponse at click time, which the clicked goto button has just set to
+        // its own index.
         PanelDialogueScript.panelCount = PanelDialogueScript.panelResponse;
         PanelDialogueScript.startOrUpdateDialogue();
 

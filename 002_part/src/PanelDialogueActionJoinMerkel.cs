@@ -30,7 +30,7 @@ public class PanelDialogueActionJoinMerkel : MonoBehaviour
     }
 
     /// <summary>
-    /// Quest flag 10 was already set when the button was built in chooseButtonAction, not here.
+    /// Quest flag 10 is set by the button's action from chooseButtonAction, just before this.
     /// </summary>
     void MyFunction()
     {

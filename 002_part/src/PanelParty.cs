@@ -49,7 +49,7 @@ public class PanelParty : MonoBehaviour
             Debug.Log("No Party or Monster Data found. Init Debug as fallback.");
         }
 
-        PartyPanelRect = GameObject.Find("Panel_Infotext").GetComponent<RectTransform>();
+        PartyPanelRect = GameObject.Find("Panel_Partystats").GetComponent<RectTransform>();
         GameObject gameLoop = GameObject.Find("BattlesceneGameLoop");
 
         //Initialize Characters

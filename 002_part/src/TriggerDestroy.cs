@@ -85,8 +85,8 @@ public class TriggerDestroy : MonoBehaviour
 
     public void DestroyObjects()
     {
-        // The bound is fixed at 9, so slots past 8 are ignored and a shorter array throws.
-        for (int x = 0; x < 9; x++)
+        // Every slot the array holds is checked, whatever its length.
+        for (int x = 0; x < killedObjects.Length; x++)
         {
             if (killedObjects[x] != null)
             {

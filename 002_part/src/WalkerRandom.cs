@@ -18,6 +18,8 @@ public class WalkerRandom : MonoBehaviour
     private Vector3 right;
     private Vector3 left;
     private Vector3 direction;
+    // One generator for all walkers: generators created in the same instant share a seed.
+    private static System.Random random = new System.Random();
 
 
     // Start is called before the first frame update
@@ -36,10 +38,9 @@ public class WalkerRandom : MonoBehaviour
     {
         if (timeLeftForMovement > timeBeingIdle)
         {
-            // Normalizing drops actualSpeed, so the walk always moves one unit per second whatever
-            // the speed is set to.
+            // Normalizing and then scaling by actualSpeed makes it the speed in units per second.
             direction = direction.normalized;
-            direction *= Time.deltaTime;
+            direction *= Time.deltaTime * actualSpeed;
             transform.Translate(direction);
             timeLeftForMovement = timeLeftForMovement - Time.deltaTime;
         }
@@ -56,10 +57,6 @@ public class WalkerRandom : MonoBehaviour
 
     private int chooseRandomDirection()
     {
-        // A new Random per call is seeded from the clock, so walkers picking in the same instant
-        // can get the same direction.
-        System.Random random = new System.Random();
-
         // The upper bound is exclusive, so the result is in 1..4.
         int y = random.Next(1, 5);
 

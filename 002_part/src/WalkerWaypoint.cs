@@ -45,10 +45,10 @@ public class WalkerWaypoint : MonoBehaviour
             // checkpoints may hold empty slots when an id matched nothing, which then throws here.
             direction = checkpoints[counterCheckpoint].transform.position - this.transform.position;
 
-            if (cutsceneAnimations.Length > 0)
+            if (cutsceneAnimations.Length > counterCheckpoint && cutsceneActorControlskript != null)
             {
-                // An animation is forced for each checkpoint index, so cutsceneAnimations needs at
-                // least as many entries as there are checkpoints.
+                // An animation is forced for each checkpoint index that cutsceneAnimations holds,
+                // and only on a walker with a CutsceneActorControl.
                 cutsceneActorControlskript.AnimationForceString(cutsceneAnimations[counterCheckpoint]);
             }
 
@@ -69,7 +69,7 @@ public class WalkerWaypoint : MonoBehaviour
                 {
                     counterCheckpoint++;
                     
-                    if (cutsceneAnimations.Length > 0)
+                    if (cutsceneAnimations.Length > counterCheckpoint && cutsceneActorControlskript != null)
                     {
                         cutsceneActorControlskript.AnimationForceString(cutsceneAnimations[counterCheckpoint]);
                     }

@@ -126,7 +126,11 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component { }
 
-    public class Collision { }
+    public class Collision
+    {
+        public Transform transform;
+        public Collider collider;
+    }
 
     /// <summary>Reaches other colliders within radius plus their radius.</summary>
     public class Collider2D : Behaviour
