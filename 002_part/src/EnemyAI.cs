@@ -37,9 +37,6 @@ public class EnemyAI : MonoBehaviour
 
     int[] returnActionTarget = new int[2];
 
-    // One generator for all monsters: generators created in the same instant share a seed.
-    static System.Random rnd = new System.Random();
-
     // Awake runs at Instantiate, so a monster that acts in the battle's first turn has its references
     void Awake()
     {
@@ -66,7 +63,7 @@ public class EnemyAI : MonoBehaviour
         while (breakingCondition == false)
         {
             // Upper bound is exclusive, so only slots 0 to 3 are tried.
-            int number = rnd.Next(0, 4);
+            int number = UnityEngine.Random.Range(0, 4);
             // Slot ID 10 marks an empty party slot; a target must be filled and alive.
             if (GameDataParty.partyIDBattle[number] != 10 && accessBattleloop.combatantNotDeadYet[number] == true)
             {
@@ -110,7 +107,7 @@ public class EnemyAI : MonoBehaviour
         }
 
         // Returns 0..numberOfActions-1, e.g. two costed spells give 0, 1 or 2.
-        int number = rnd.Next(0, numberOfActions);
+        int number = UnityEngine.Random.Range(0, numberOfActions);
         previousAction = number;
 
         Debug.Log("AI chose action No. " + number);

@@ -18,8 +18,6 @@ public class WalkerRandom : MonoBehaviour
     private Vector3 right;
     private Vector3 left;
     private Vector3 direction;
-    // One generator for all walkers: generators created in the same instant share a seed.
-    private static System.Random random = new System.Random();
 
 
     // Start is called before the first frame update
@@ -58,7 +56,7 @@ public class WalkerRandom : MonoBehaviour
     private int chooseRandomDirection()
     {
         // The upper bound is exclusive, so the result is in 1..4.
-        int y = random.Next(1, 5);
+        int y = UnityEngine.Random.Range(1, 5);
 
         return y;
     }
