@@ -37,7 +37,7 @@ public class AnimatorCrystal : MonoBehaviour {
 	/// <summary>
 	/// Passes any value straight through with no range check.
 	/// </summary>
-	public void SetCrystalAnimationTo(int bla){
-			animator.SetInteger("transitionInt", bla);
+	public void SetCrystalAnimationTo(int animation){
+			animator.SetInteger("transitionInt", animation);
 	}
 }

@@ -516,8 +516,8 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
-		int damage = attackPower - targetholz;
+		int targetDefense = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
+		int damage = attackPower - targetDefense;
 		if (damage < 0)
 			damage = 0;
 
@@ -538,8 +538,8 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 		
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
-		int damage = attackPower - targetholz;
+		int targetDefense = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
+		int damage = attackPower - targetDefense;
 		if (damage < 0)
 			damage = 0;
 		
@@ -559,8 +559,8 @@ public class BattleCommands : MonoBehaviour {
 
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
-		int damage = attackPower - targetholz;
+		int targetDefense = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
+		int damage = attackPower - targetDefense;
 		if (damage < 0)
 			damage = 0;
 
@@ -581,8 +581,8 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
-		int damage = attackPower - targetholz;
+		int targetDefense = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
+		int damage = attackPower - targetDefense;
 		if (damage < 0)
 			damage = 0;
 		
@@ -602,8 +602,8 @@ public class BattleCommands : MonoBehaviour {
 		
 		GameDataMonsters.monsterCurrentMP [monsterArrayNumber] -= GameDataMonsters.monsterCostSpell0 [monsterArrayNumber];
 
-		int targetholz = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
-		int damage = attackPower - targetholz;
+		int targetDefense = GameDataParty.playerDefense [GameDataParty.partyIDBattle [targetSlot]] + gameLoop.buffDefense [targetSlot];
+		int damage = attackPower - targetDefense;
 		if (damage < 0)
 			damage = 0;
 		

@@ -368,23 +368,23 @@ public class CutsceneAnimator : MonoBehaviour {
 		return currentStepInCutscene;
 	}
 
-	public void setPresentCutsceneStep (int bla) {
-		currentStepInCutscene = bla;
+	public void setPresentCutsceneStep (int step) {
+		currentStepInCutscene = step;
 	}
 
 	public string[] getPresentAnimations (int numberInJson) {
 	  //since we had two different ways of saying 5 waypoints, the strings got different places, so I send them here to the active waypointScript via this component, from the same place as I send the waypoints 
-		string[] bla = new string[5];
-		bla [0] = cutsceneActionJson[numberInJson].wayPointAnim01;
-		bla [1] = cutsceneActionJson[numberInJson].wayPointAnim02;
-		bla [2] = cutsceneActionJson[numberInJson].wayPointAnim03;
-		bla [3] = cutsceneActionJson[numberInJson].wayPointAnim04;
-		bla [4] = cutsceneActionJson[numberInJson].wayPointAnim05;
-		return bla;
+		string[] animations = new string[5];
+		animations [0] = cutsceneActionJson[numberInJson].wayPointAnim01;
+		animations [1] = cutsceneActionJson[numberInJson].wayPointAnim02;
+		animations [2] = cutsceneActionJson[numberInJson].wayPointAnim03;
+		animations [3] = cutsceneActionJson[numberInJson].wayPointAnim04;
+		animations [4] = cutsceneActionJson[numberInJson].wayPointAnim05;
+		return animations;
 	}
 
-	public void setBattleConfig (int[] bla) {
-		battleConfig = bla;
+	public void setBattleConfig (int[] enemyIds) {
+		battleConfig = enemyIds;
 	}
 
 	/// <summary>

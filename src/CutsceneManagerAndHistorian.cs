@@ -203,9 +203,9 @@ public class CutsceneManagerAndHistorian : MonoBehaviour
 		return currentDialogueJson;
 	}
 
-	public void configCutsceneBattle(int[] katze) {
+	public void configCutsceneBattle(int[] enemyIds) {
 
-		cutsceneAnimatorScript.setBattleConfig(katze);
+		cutsceneAnimatorScript.setBattleConfig(enemyIds);
 	}
 
 	/// <summary>

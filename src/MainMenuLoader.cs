@@ -38,13 +38,13 @@ public class MainMenuLoader : MonoBehaviour
         Application.LoadLevel("WorldmapDebug");
     }
 
-    public void LoadMap(int bla)
+    public void LoadMap(int mapNumber)
     {
         GameDataParty.initTutorial();
         GameDataBackpack.initTutorial();
         GameDataCampaign.initTutorial();
         GameDataTriggerChests.initTutorial();
-        string tmpstring = ("Prologue0"+bla);
+        string tmpstring = ("Prologue0"+mapNumber);
         Application.LoadLevel(tmpstring);
     }
 

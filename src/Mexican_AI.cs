@@ -16,9 +16,9 @@ public partial class Mexican_AI : MonoBehaviour
 		rb = GetComponent<Rigidbody>();
 	}
 	
-	public virtual void injured( int bla )
+	public virtual void injured( int damage )
 	{
-		life-=bla;
+		life-=damage;
 	}
 	
 	public virtual void random_act_in_battle()

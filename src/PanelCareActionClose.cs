@@ -15,10 +15,10 @@ public class PanelCareActionClose : MonoBehaviour
     {
         PanelCareScript = GameObject.Find("PanelCare").GetComponent<PanelCare>();
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
-        customAction += MyFunction;
+        customAction += closeCareGame;
     }
 
-    private void MyFunction()
+    private void closeCareGame()
     {
         PanelCareScript.SwitchPanelOff();
         game.enableMainGui();

@@ -18,10 +18,10 @@ public class PanelCareActionStartFight : MonoBehaviour
         PanelCareScript = GameObject.Find("PanelCare").GetComponent<PanelCare>();
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
         BattlesceneLoaderScript = GameObject.Find("WorldGameloop").GetComponent<BattlesceneLoader>();
-        customAction += MyFunction;
+        customAction += startFight;
     }
 
-    private void MyFunction()
+    private void startFight()
     {
         if (PanelDialogueScript.questName != null)
         {

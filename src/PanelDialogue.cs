@@ -347,16 +347,16 @@ public class PanelDialogue : MonoBehaviour {
 
     // Methods for Inputing Info from other scripts
 
-    public void setQuestRelated(string bla) {
-        questName = bla;
+    public void setQuestRelated(string relatedQuestName) {
+        questName = relatedQuestName;
     }
 
-    public void setCareJson(string bla) {
-        careGameJson = bla;
+    public void setCareJson(string careJsonName) {
+        careGameJson = careJsonName;
     }
 
-    public void setBattleConfig (int[] bla) {
-        battleConfig = bla;
+    public void setBattleConfig (int[] enemyIds) {
+        battleConfig = enemyIds;
     }
 
 

@@ -25,14 +25,14 @@ public class PanelDialogueActionCareGame : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += openCareGame;
     }
 
     /// <summary>
     /// The panel is only scaled off, and the main GUI is not re-enabled here; PanelCare is left to
     /// manage the return.
     /// </summary>
-    void MyFunction()
+    void openCareGame()
     {
         PanelDialogueScript.SwitchPanelOff();
         string json = PanelDialogueScript.careGameJson;

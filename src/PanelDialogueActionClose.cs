@@ -22,10 +22,10 @@ public class PanelDialogueActionClose : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += closeDialogue;
     }
 
-    void MyFunction()
+    void closeDialogue()
     {
 
         // The counters are reset so the next conversation starts at panel 0 rather than resuming

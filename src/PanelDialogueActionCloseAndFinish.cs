@@ -23,10 +23,10 @@ public class PanelDialogueActionCloseAndFinish : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += closeAndFinishQuest;
     }
 
-    void MyFunction()
+    void closeAndFinishQuest()
     {
 
        // go through the whole array in case that the questname is not ordered

@@ -23,10 +23,10 @@ public class PanelDialogueActionCloseBattle : MonoBehaviour
 
         // Dialogue buttons read this delegate when each page is built, so pages built before Start
         // get null.
-        customAction += new UnityAction(MyFunction);
+        customAction += new UnityAction(closeDialogue);
     }
 
-    void MyFunction()
+    void closeDialogue()
     {
        PanelDialogueBattleScript.resetPanelCount();
        PanelDialogueBattleScript.SwitchPanelOff();

@@ -18,10 +18,10 @@ public class PanelDialogueActionContinue : MonoBehaviour
     {
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
 
-        customAction += MyFunction;
+        customAction += continueDialogue;
     }
 
-    void MyFunction()
+    void continueDialogue()
     {
 
         PanelDialogueScript.panelCount++;

@@ -23,9 +23,9 @@ public class PanelDialogueActionContinueBattle : MonoBehaviour
     {
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogueBattle>();
 
-        customAction += new UnityAction(MyFunction);
+        customAction += new UnityAction(continueDialogue);
     }
-    void MyFunction()
+    void continueDialogue()
     {
         // No bounds check here: the data must not place nextPanel on its last page.
         PanelDialogueScript.panelCount++;

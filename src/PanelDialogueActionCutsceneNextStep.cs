@@ -25,10 +25,10 @@ public class PanelDialogueActionCutsceneNextStep : MonoBehaviour
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
         cutsceneManagerAndHistorianScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneManagerAndHistorian>();
 
-        customAction += MyFunction;
+        customAction += cutsceneNextStep;
     }
 
-    void MyFunction()
+    void cutsceneNextStep()
     {
 
         // The counters are reset before the next step starts, since that step may open a new

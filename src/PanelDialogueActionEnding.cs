@@ -22,10 +22,10 @@ public class PanelDialogueActionEnding : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += closeForEnding;
     }
 
-    void MyFunction()
+    void closeForEnding()
     {
         GameDataCampaign.questIsDone[9] = true;
         PanelDialogueScript.resetPanelCount();

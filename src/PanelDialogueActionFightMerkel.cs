@@ -27,10 +27,10 @@ public class PanelDialogueActionFightMerkel : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += startMerkelFight;
     }
 
-    void MyFunction()
+    void startMerkelFight()
     {
         Destroy(gameObject);
         // Party member 3 is made unavailable, and battle slot 2 gets ID 10 in place of 3, which

@@ -26,10 +26,10 @@ public class PanelDialogueActionFightObama : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += startObamaFight;
     }
 
-    void MyFunction()
+    void startObamaFight()
     {
         game.battlesceneLoaderScript.LoadObamaBattle();
 

@@ -18,10 +18,10 @@ public class PanelDialogueActionGotoPanel : MonoBehaviour
     {
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
 
-        customAction += MyFunction;
+        customAction += gotoPanel;
     }
 
-    void MyFunction()
+    void gotoPanel()
     {
 
         // This reads panelResponse at click time, which the clicked goto button has just set to

@@ -26,13 +26,13 @@ public class PanelDialogueActionJoinMerkel : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += joinMerkel;
     }
 
     /// <summary>
     /// Quest flag 10 is set by the button's action from chooseButtonAction, just before this.
     /// </summary>
-    void MyFunction()
+    void joinMerkel()
     {
         GameDataParty.playerIsAvailable[3] = true;
         GameDataParty.playerIsActivePartyMember[3] = true;

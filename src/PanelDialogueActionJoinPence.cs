@@ -21,14 +21,14 @@ public class PanelDialogueActionJoinPence : MonoBehaviour
         game = GameObject.Find("WorldGameloop").GetComponent<Game>();
         cutsceneAnimatorScript = GameObject.Find("WorldGameloop").GetComponent<CutsceneAnimator>();
 
-        customAction += MyFunction;
+        customAction += joinPence;
     }
 
     /// <summary>
     /// The objects are found at click time rather than in Start because they are spawned clones
     /// that may not exist yet. Destroying a missing one is a no-op.
     /// </summary>
-    void MyFunction()
+    void joinPence()
     {
         gameObject = GameObject.Find("PenceNormal(Clone)");
         gameObjectTwo = GameObject.Find("Teleport(Clone)");

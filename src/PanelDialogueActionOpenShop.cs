@@ -19,10 +19,10 @@ public class PanelDialogueActionOpenShop : MonoBehaviour
     {
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
 
-        customAction += MyFunction;
+        customAction += openShop;
     }
 
-    void MyFunction()
+    void openShop()
     {
 
     }

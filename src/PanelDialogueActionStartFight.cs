@@ -18,10 +18,10 @@ public class PanelDialogueActionStartFight : MonoBehaviour
         PanelDialogueScript = GameObject.Find("PanelDialogue").GetComponent<PanelDialogue>();
         BattlesceneLoaderScript = GameObject.Find("WorldGameloop").GetComponent<BattlesceneLoader>();
 
-        customAction += MyFunction;
+        customAction += startFight;
     }
 
-    void MyFunction()
+    void startFight()
     {
         if (PanelDialogueScript.questName != null)
         {

@@ -38,23 +38,23 @@ public class PanelSpellsActionParty : MonoBehaviour
 
         // The delegates are built in Start. LoadSpells reads spellOne, so it must run after this
         // Start, or the button gets a null action.
-        spellOne += MyFunction;
+        spellOne += castSpellOne;
 
-        spellTwo += MyOtherFunction;
+        spellTwo += castSpellTwo;
 
-        spellThree += MyFunctionAfterTheOtherOne;
+        spellThree += castSpellThree;
     }
 
-    public void setAnimationInt(int bla, int blubb)
+    public void setAnimationInt(int spellNumber, int animation)
     {
-        animationId[bla] = blubb;
+        animationId[spellNumber] = animation;
     }
-    public void setSpellCost(int bla, int blubb)
+    public void setSpellCost(int spellNumber, int cost)
     {
-        spellCost[bla] = blubb;
+        spellCost[spellNumber] = cost;
     }
 
-    void MyFunction()
+    void castSpellOne()
     {
         int presentActorSlot = PanelSpellsScript.presentActorSlot;
         int presentActor = GameDataParty.partyIDBattle[presentActorSlot];
@@ -68,7 +68,7 @@ public class PanelSpellsActionParty : MonoBehaviour
         gameLoop.toggleDisabledTargetGUI();
     }
 
-    void MyOtherFunction()
+    void castSpellTwo()
     {
         int presentActorSlot = PanelSpellsScript.presentActorSlot;
         int presentActor = GameDataParty.partyIDBattle[presentActorSlot];
@@ -79,7 +79,7 @@ public class PanelSpellsActionParty : MonoBehaviour
         gameLoop.toggleDisabledTargetGUI();
     }
 
-    void MyFunctionAfterTheOtherOne()
+    void castSpellThree()
     {
         int presentActorSlot = PanelSpellsScript.presentActorSlot;
         int presentActor = GameDataParty.partyIDBattle[presentActorSlot];

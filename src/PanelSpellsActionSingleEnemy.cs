@@ -42,26 +42,26 @@ public class PanelSpellsActionSingleEnemy : MonoBehaviour
 
         // These are assigned in Start, and PanelSpells reads spellOne when LoadSpells runs.
         // LoadSpells must therefore run after this Start.
-        spellOne += MyFunction;
+        spellOne += castSpellOne;
 
-        spellTwo += MyOtherFunction;
+        spellTwo += castSpellTwo;
 
-        spellThree += Blabla;
+        spellThree += castSpellThree;
     }
-    public void setAnimationInt(int bla, int blubb)
+    public void setAnimationInt(int spellNumber, int animation)
     {
-        animationId[bla] = blubb;
+        animationId[spellNumber] = animation;
     }
-    public void setSpellCost(int bla, int blubb)
+    public void setSpellCost(int spellNumber, int cost)
     {
-        spellCost[bla] = blubb;
+        spellCost[spellNumber] = cost;
     }
 
     /// <summary>
     /// The MP cost is taken at selection, before a target is chosen. SetAction then receives 5, 6
     /// or 7 depending on which spell was picked.
     /// </summary>
-    void MyFunction()
+    void castSpellOne()
     {
         gameLoop.disableTargetGuiParty();
 
@@ -75,7 +75,7 @@ public class PanelSpellsActionSingleEnemy : MonoBehaviour
         gameLoop.SetAction(5);
     }
 
-    void MyOtherFunction()
+    void castSpellTwo()
     {
         int presentActorSlot = PanelSpellsScript.presentActorSlot;
         int presentActor = GameDataParty.partyIDBattle[presentActorSlot];
@@ -85,7 +85,7 @@ public class PanelSpellsActionSingleEnemy : MonoBehaviour
         gameLoop.SetAction(6);
     }
 
-    void Blabla()
+    void castSpellThree()
     {
 
         int presentActorSlot = PanelSpellsScript.presentActorSlot;

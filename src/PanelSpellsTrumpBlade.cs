@@ -27,7 +27,7 @@ public class PanelSpellsTrumpBlade : MonoBehaviour
         PanelSpellsScript = GameObject.Find("PanelSpells").GetComponent<PanelSpells>();
         BattlesceneActorPrefabManagerScript = GameObject.Find("BattleLogic").GetComponent<BattlesceneActorPrefabManager>();
 
-        spellOne += MyFunction;
+        spellOne += castTrumpBlade;
 
         // customAction[i] always passes i to EnterTargetManually. The index must match
         // ButtonSlotID[i] in PanelSpells, or a click selects a different target.
@@ -43,7 +43,7 @@ public class PanelSpellsTrumpBlade : MonoBehaviour
         customAction[9] += trumpBladeNine;
     }
 
-    void MyFunction()
+    void castTrumpBlade()
     {
         int presentActorSlot = PanelSpellsScript.presentActorSlot;
         int presentActor = GameDataParty.partyIDBattle[presentActorSlot];
