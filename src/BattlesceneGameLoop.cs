@@ -338,22 +338,16 @@ public class BattlesceneGameLoop : MonoBehaviour
 
 	private void enableGUI ()           
 	{
-		Button B0 = GameObject.Find ("Button_Attack").GetComponent<Button> ();
-		B0.interactable = true;
-		Button B1 = GameObject.Find ("Button_Special").GetComponent<Button> ();
-		B1.interactable = true;
-		Button B2 = GameObject.Find ("Button_Item").GetComponent<Button> ();
-		B2.interactable = true;
+		GameObject.Find ("Button_Attack").GetComponent<Button> ().interactable = true;
+		GameObject.Find ("Button_Special").GetComponent<Button> ().interactable = true;
+		GameObject.Find ("Button_Item").GetComponent<Button> ().interactable = true;
 	}
 
 	private void disableGUI ()
 	{
-		Button B0 = GameObject.Find ("Button_Attack").GetComponent<Button> ();
-		B0.interactable = false;
-		Button B1 = GameObject.Find ("Button_Special").GetComponent<Button> ();
-		B1.interactable = false;
-		Button B2 = GameObject.Find ("Button_Item").GetComponent<Button> ();
-		B2.interactable = false;
+		GameObject.Find ("Button_Attack").GetComponent<Button> ().interactable = false;
+		GameObject.Find ("Button_Special").GetComponent<Button> ().interactable = false;
+		GameObject.Find ("Button_Item").GetComponent<Button> ().interactable = false;
 	}
 
 

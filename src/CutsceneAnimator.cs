@@ -129,8 +129,7 @@ public class CutsceneAnimator : MonoBehaviour {
 			battlesceneLoaderscript.startBattle();
 			}//if
 		if (action == "vanish") {
-			GameObject tmp = prefabSpawnerScript.actor[spawnId];
-			Destroy(tmp.gameObject);
+			Destroy(prefabSpawnerScript.actor[spawnId].gameObject);
 			gameloop.enableMainGui ();
 		}//if
 		if (action == "vanishAll") {
@@ -138,8 +137,7 @@ public class CutsceneAnimator : MonoBehaviour {
 			// spawnCounter + 1 long.
 			for (int i = 0; i < prefabSpawnerScript.spawnCounter+1; i ++) {
 				if(prefabSpawnerScript.actor[i] != null){
-					GameObject tmp = prefabSpawnerScript.actor[i];
-					Destroy(tmp.gameObject);
+					Destroy(prefabSpawnerScript.actor[i].gameObject);
 				}
 			}
 			gameloop.enableMainGui ();

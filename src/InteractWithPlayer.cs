@@ -48,8 +48,7 @@ public class InteractWithPlayer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        string tmpString =  ("ButtonInteract");
-        InteractButton = GameObject.Find(tmpString).GetComponent<Button>();
+        InteractButton = GameObject.Find("ButtonInteract").GetComponent<Button>();
         GameLoop = GameObject.Find("WorldGameloop").GetComponent<Game>();
         PanelLoadingscreenscript = GameObject.Find("PanelLoadingscreen").GetComponent<PanelLoadingscreen>();
         battlesceneLoaderscript = GameObject.Find("WorldGameloop").GetComponent<BattlesceneLoader>();

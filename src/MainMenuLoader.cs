@@ -44,8 +44,7 @@ public class MainMenuLoader : MonoBehaviour
         GameDataBackpack.initTutorial();
         GameDataCampaign.initTutorial();
         GameDataTriggerChests.initTutorial();
-        string tmpstring = ("Prologue0"+mapNumber);
-        Application.LoadLevel(tmpstring);
+        Application.LoadLevel("Prologue0"+mapNumber);
     }
 
     public void LoadGame()

@@ -286,7 +286,7 @@ public class PanelVictory : MonoBehaviour
 			{
 				
 				GameDataParty.playerLevel[GameDataParty.partyIDBattle[x]] ++;
-				GameDataParty.playerExperience[GameDataParty.partyIDBattle[x]]-=(int)(requiredXp);
+				GameDataParty.playerExperience[GameDataParty.partyIDBattle[x]]-=requiredXp;
 				
 				GameDataParty.playerWillpower[GameDataParty.partyIDBattle[x]] ++;
 				GameDataParty.playerStrength[GameDataParty.partyIDBattle[x]] ++;
