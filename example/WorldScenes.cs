@@ -201,7 +201,7 @@ static class WorldScenes
         return config;
     }
 
-    // Every job of the world: NPCs on the row y = 4 (left and right of the start), trigger zones on
+    // The world's features: NPCs on the row y = 4 (left and right of the start), trigger zones on
     // the row y = -10, walkers further off.
     static void Prologue01()
     {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The battle jobs, from a fight started in the world to its end.
+// The battle, from a fight started in the world to its end.
 public class BattleTests
 {
     public BattleTests() { Start(); }

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The world jobs, played through the example's scenes and commands.
+// The world's features, played through the example's scenes and commands.
 public class WorldTests
 {
     public WorldTests() { Start(); }
